@@ -149,14 +149,15 @@ static void capture(Input *in, const Signal *sig)
 static int read_input(Input *in, const Signal *sig, unsigned int points, float *ai, unsigned char *di)
 {
     unsigned int i, n = points;
+    int frame = is_frame(in);
     double v;
-    if (is_frame(in) && n > in->count - in->next) n = in->count - in->next;
+    if (frame && n > in->count - in->next) n = in->count - in->next;
     for (i = 0; i < n; i++) {
-        v = is_frame(in) ? in->fifo[in->next++] : next_value(sig, &in->pos);
+        v = frame ? in->fifo[in->next++] : next_value(sig, &in->pos);
         if (ai) ai[i] = (float)v;
         else di[i] = (unsigned char)v;
     }
-    if (!is_frame(in)) return 0;
+    if (!frame) return 0;
     return n < points ? ERR_READ : (int)(in->count - in->next);
 }
 
@@ -255,23 +256,16 @@ int SetUSB3ClrAoTrigger(int dev, unsigned char chan)
     return 0;
 }
 
-int SetUSB3GlobalSoftTrig(int dev)
+/* Starts or stops each channel named by SetUSB3AoSync. */
+static void ao_synced(Card *c, void (*act)(Card *, int))
 {
     int i;
-    CARD(dev);
     for (i = 0; i < AO_CHANS; i++)
-        if (c->ao_sync >> i & 1) ao_start(c, i);
-    return 0;
+        if (c->ao_sync >> i & 1) act(c, i);
 }
 
-int SetUSB3ClrGlobalSoftTrig(int dev)
-{
-    int i;
-    CARD(dev);
-    for (i = 0; i < AO_CHANS; i++)
-        if (c->ao_sync >> i & 1) ao_stop(c, i);
-    return 0;
-}
+int SetUSB3GlobalSoftTrig(int dev) { CARD(dev); ao_synced(c, ao_start); return 0; }
+int SetUSB3ClrGlobalSoftTrig(int dev) { CARD(dev); ao_synced(c, ao_stop); return 0; }
 
 int SetUSB3AoImmediately(int dev, unsigned char chan, float voltage)
 {
