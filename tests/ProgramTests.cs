@@ -67,7 +67,7 @@ public class ProgramTests
     public void CtFreqMeasCountsEdgesEverySample()
     {
         var (output, _) = Run(CtFreqMeas, "", ("USB3000_CT", "2000000:50"));
-        Assert.Equal(Enumerable.Repeat("通道0频率： 0.002khz", 10), Lines(output).Where(l => l.StartsWith("通道0")));
+        Assert.Equal(Enumerable.Repeat("通道0频率： 2000khz", 10), Lines(output).Where(l => l.StartsWith("通道0")));
     }
 
     [Fact]
