@@ -11,6 +11,11 @@ namespace ct_count_edge_sample_clocked
             uint[] Ct0=new uint[1000], Ct1=new uint[1000], Ct2=new uint[1000]; 
             
             iRetVal = USB3000DLL.USB3OpenDevice(nDeviceIndex);
+            if (iRetVal < 0)
+            {
+                Console.WriteLine("打开设备失败：" + iRetVal);
+                return;
+            }
             iRetVal = USB3000DLL.USB3ReadDevcieSN(nDeviceIndex);
             Console.WriteLine("SN码："+iRetVal);
             iRetVal=USB3000DLL.USB3ReadDevcieModel(nDeviceIndex);
