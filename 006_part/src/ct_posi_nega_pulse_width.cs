@@ -42,8 +42,9 @@ class Program
         {
             for (byte _ct_channel = 0; _ct_channel < 3; _ct_channel++)
             {
-                ulong retct = (ulong)USB3000DLL.USB3GetCt(local_device_index, _ct_channel, get_points, buffer_ct, default_timeout_for_USB3000);
+                long retct = (long)USB3000DLL.USB3GetCt(local_device_index, _ct_channel, get_points, buffer_ct, default_timeout_for_USB3000);
                 Console.WriteLine(String.Format("{0} _ct_channel: ct_remain_buffer: {1}", _ct_channel, retct));
+                if (retct < 0) continue;
                 int encoder_value = (int)buffer_ct[0];
                 int Positive_width_value = (encoder_value >> 16) & 0xFFFF;
                 float positive_width_float_value = Positive_width_value * (float)internal_src_period;
