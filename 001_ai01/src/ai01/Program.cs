@@ -113,7 +113,7 @@ namespace ai_ct_sync
 
             for (rcnt = 0; rcnt < 10; rcnt++)
             {
-                ulong aircnt = (ulong)USB3000DLL.USB3GetAi(index, (uint)average_num, data, time_out);
+                long aircnt = (long)USB3000DLL.USB3GetAi(index, (uint)average_num, data, time_out);
                 System.Console.WriteLine(string.Format("ai_remain_buffer: {0}", aircnt));
 
                 //Output an array of data
@@ -124,7 +124,7 @@ namespace ai_ct_sync
                 }
                 System.Console.WriteLine();
 
-                ulong ctcnt = (ulong)USB3000DLL.USB3GetCt(index, Ct_Channel, (uint)average_num, ct, time_out);
+                long ctcnt = (long)USB3000DLL.USB3GetCt(index, Ct_Channel, (uint)average_num, ct, time_out);
                 System.Console.WriteLine(string.Format("ct_remain_buffer: {0}", ctcnt));
 
                 //Output an array of data
