@@ -12,13 +12,13 @@ using Xunit;
 public class ProgramTests
 {
     const string Ai01 = "001_ai01/src/ai01/ai01";
-    const string AiOneshot = "002_part/src/ai_oneshot";
+    const string AiOneshot = "002_aioneshot/src/ai_oneshot";
     const string AoWaveform = "003_aowaveform/src/ao_waveform/ao_waveform";
     const string AoWaveformSync = "004_aowaveformsync/src/ao_waveform_sync/ao_waveform_sync";
     const string CtFreqMeas = "005_ctfreqmeassampleclocked/src/ct_freq_meas_sample_clocked/ct_freq_meas_sample_clocked/ct_freq_meas_sample_clocked";
-    const string CtPulseWidth = "006_part/src/ct_posi_nega_pulse_width";
-    const string DiContinuous = "007_part/src/di_continuous";
-    const string DiOneshot = "008_part/src/di_oneshot2";
+    const string CtPulseWidth = "006_ctposinegapulsewidth/src/ct_posi_nega_pulse_width";
+    const string DiContinuous = "007_dicontinuous/src/di_continuous";
+    const string DiOneshot = "008_dioneshot2/src/di_oneshot2";
     const string DoImmediately = "009_doimmediately/src/do_immediately/do_immediately/do_immediately/do_immediately";
 
     [Fact]
