@@ -7,8 +7,8 @@ class Program
     {
         UInt32[] buffer_ct = new UInt32[1];
         Int32 local_device_index = 0;
-        byte ct_sample_moode = 2;
-        byte ct_trig_mode = 1;
+        byte ct_run_mode = 2;
+        byte ct_sample_mode = 1;
         UInt32 ct_period = 1000000000;
         uint get_points = 1;
         const byte ct_trig_source = 0;
@@ -20,9 +20,9 @@ class Program
         //CT configuration
         for (byte _ct_channel = 0; _ct_channel < 3; _ct_channel++)
         {
-            ret = USB3000DLL.SetCtRunMode(local_device_index, _ct_channel, ct_sample_moode);
+            ret = USB3000DLL.SetCtRunMode(local_device_index, _ct_channel, ct_run_mode);
             Console.WriteLine(ret);
-            ret = USB3000DLL.SetCtSampleMode(local_device_index, _ct_channel, ct_trig_mode);
+            ret = USB3000DLL.SetCtSampleMode(local_device_index, _ct_channel, ct_sample_mode);
             Console.WriteLine(ret);
             ret = USB3000DLL.SetCtSampleRate(local_device_index, _ct_channel, ct_period);
             Console.WriteLine(ret);
@@ -42,13 +42,13 @@ class Program
         {
             for (byte _ct_channel = 0; _ct_channel < 3; _ct_channel++)
             {
-                long retct = (long)USB3000DLL.USB3GetCt(local_device_index, _ct_channel, get_points, buffer_ct, default_timeout_for_USB3000);
+                int retct = USB3000DLL.USB3GetCt(local_device_index, _ct_channel, get_points, buffer_ct, default_timeout_for_USB3000);
                 Console.WriteLine(String.Format("{0} _ct_channel: ct_remain_buffer: {1}", _ct_channel, retct));
                 if (retct < 0) continue;
-                int encoder_value = (int)buffer_ct[0];
-                int Positive_width_value = (encoder_value >> 16) & 0xFFFF;
+                int ct_value = (int)buffer_ct[0];
+                int Positive_width_value = (ct_value >> 16) & 0xFFFF;
                 float positive_width_float_value = Positive_width_value * (float)internal_src_period;
-                int negative_width_value = (encoder_value >> 0) & 0xFFFF;
+                int negative_width_value = (ct_value >> 0) & 0xFFFF;
                 float negative_width_float_value = negative_width_value * (float)internal_src_period;
                 float pwm = positive_width_float_value / (positive_width_float_value + negative_width_float_value) * 100;
                 Console.WriteLine(String.Format("PWM: {0}% positive_width: {1} (s) negative_width: {2} (s)", pwm, positive_width_float_value, negative_width_float_value));
