@@ -48,7 +48,7 @@ namespace ai_ct_sync
             byte BLev = 0;
             byte CtZEnable = 0;
 
-            int ctchan;
+            int chan;
             int aichan;
 
             number = USB3000DLL.FindUSB3DAQ();
@@ -62,9 +62,9 @@ namespace ai_ct_sync
             System.Console.WriteLine(string.Format("Device_Index: {0} Device_SN: {1} Device_Model: {2}", index,Device_SN,Device_Model));
 
             //Advance
-            for (ctchan = 0; ctchan < 8; ctchan++)
+            for (chan = 0; chan < 8; chan++)
             {
-                number = USB3000DLL.SetUSB3AiChanSel(index, (byte)ctchan, 0);
+                number = USB3000DLL.SetUSB3AiChanSel(index, (byte)chan, 0);
                 if (number != 0)
                 {
                     System.Console.WriteLine(number);
@@ -113,7 +113,7 @@ namespace ai_ct_sync
 
             for (rcnt = 0; rcnt < 10; rcnt++)
             {
-                long aircnt = (long)USB3000DLL.USB3GetAi(index, (uint)average_num, data, time_out);
+                int aircnt = USB3000DLL.USB3GetAi(index, (uint)average_num, data, time_out);
                 System.Console.WriteLine(string.Format("ai_remain_buffer: {0}", aircnt));
 
                 //Output an array of data
@@ -124,7 +124,7 @@ namespace ai_ct_sync
                 }
                 System.Console.WriteLine();
 
-                long ctcnt = (long)USB3000DLL.USB3GetCt(index, Ct_Channel, (uint)average_num, ct, time_out);
+                int ctcnt = USB3000DLL.USB3GetCt(index, Ct_Channel, (uint)average_num, ct, time_out);
                 System.Console.WriteLine(string.Format("ct_remain_buffer: {0}", ctcnt));
 
                 //Output an array of data
