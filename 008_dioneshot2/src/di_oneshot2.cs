@@ -9,13 +9,13 @@ class Program
         byte DiSampleMode = 1;
         UInt32 DiOneShotPoints = 110;
         UInt32 Last_DiOneShotPoints = 0;
-        UInt32 DiSrampleRate = 100;
+        UInt32 DiReadPoints = 100;
         UInt32 DiSampleRate = 1000000;       // sampling rate:1MHz
         byte DiTrigSource = 0;
         byte DiConvSource = 0;
         int TimeOut = 200;
         int ret;
-        Int64 Last_remain;
+        Int32 Last_remain;
 
         ret = USB3000DLL.USB3OpenDevice(index);
         Console.WriteLine(ret);
@@ -41,7 +41,7 @@ class Program
         ret = USB3000DLL.SetUSB3DiSoftTrig(index);
         Console.WriteLine(ret);
 
-        Last_remain = (Int64)USB3000DLL.USB3GetDi(index, DiSrampleRate, Di, TimeOut);
+        Last_remain = USB3000DLL.USB3GetDi(index, DiReadPoints, Di, TimeOut);
         Console.WriteLine("remain_buffer: " + Last_remain);
 
         Console.WriteLine("Di_channel 100 data points\n");
@@ -51,7 +51,7 @@ class Program
 
         System.Threading.Thread.Sleep(3000);
 
-        Last_remain = (Int64)USB3000DLL.USB3GetDi(index, Last_DiOneShotPoints, Di, TimeOut);
+        Last_remain = USB3000DLL.USB3GetDi(index, Last_DiOneShotPoints, Di, TimeOut);
         Console.WriteLine("Last_remain_buffer: " + Last_remain);
 
         ret = USB3000DLL.SetUSB3ClrDiFifo(index);
