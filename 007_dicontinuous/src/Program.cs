@@ -208,7 +208,7 @@ class Program
 
         for (int i = 0; i < 10; i++)
         {
-            int remain_buffer = (int)USB3000DLL.USB3GetDi(DevIndex, Points, Di, TimeOut);
+            int remain_buffer = USB3000DLL.USB3GetDi(DevIndex, Points, Di, TimeOut);
             Console.WriteLine("remain_buffer: " + remain_buffer);
             Console.WriteLine("Di_channel 100 data points£º\n");
             for (int j = 0; j < 100; j++)
