@@ -189,18 +189,18 @@ namespace do_immediately
         static void Main(string[] args)
         {
             int DevIndex = 0;
-            uint Value = 0xff;
-            uint DO3_index = 0x0f;
+            uint Chan_All = 0xff;
+            uint Value_DO3_0 = 0x0f;
             uint Chan = 0;
             uint Value_Write = 1;
-            uint Value_Write_1 = 0;
+            uint Value_Write_0 = 0;
 
             int status = USB3000DLL.USB3OpenDevice(DevIndex); //Open device
             Console.WriteLine(status);
 
             for (int i = 0; i < 3; i++)
             {
-                status = USB3000DLL.SetUSB3DoImmediately(DevIndex, Value, DO3_index); // Channel 0 ~ 3 IO is set to the output high (0xff is 8-bit binary: 11111111)
+                status = USB3000DLL.SetUSB3DoImmediately(DevIndex, Chan_All, Value_DO3_0); // Channel 0 ~ 3 IO is set to the output high (0xff is 8-bit binary: 11111111)
                 Console.WriteLine(status);
                 if (status == 0)
                 {
@@ -208,7 +208,7 @@ namespace do_immediately
                 }
                 System.Threading.Thread.Sleep(1000);
 
-                status = USB3000DLL.SetUSB3DoImmediately(DevIndex, Value, 0); // All of Channel 0 ~ Channel 3 IO are set to output low level (0x00 is binary: 00000000)
+                status = USB3000DLL.SetUSB3DoImmediately(DevIndex, Chan_All, 0); // All of Channel 0 ~ Channel 3 IO are set to output low level (0x00 is binary: 00000000)
                 Console.WriteLine(status);
                 if (status == 0)
                 {
@@ -228,11 +228,11 @@ namespace do_immediately
                 }
                 System.Threading.Thread.Sleep(1000);
 
-                status = USB3000DLL.SetUSB3DoImmediately(DevIndex, Chan, Value_Write_1);// Channel 0 IO is set to the output low (output 0)
+                status = USB3000DLL.SetUSB3DoImmediately(DevIndex, Chan, Value_Write_0);// Channel 0 IO is set to the output low (output 0)
                 Console.WriteLine(status);
                 if (status == 0)
                 {
-                    Console.WriteLine("Now DO {0} is {1}", Chan, Value_Write_1);
+                    Console.WriteLine("Now DO {0} is {1}", Chan, Value_Write_0);
                 }
                 System.Threading.Thread.Sleep(1000);
             }
