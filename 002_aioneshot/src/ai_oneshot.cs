@@ -180,7 +180,6 @@ class Program
         uint ai_points = 111;
         uint remain_points = 0;
         uint oneshot_points = 100; // AI oneshot points
-        byte ai_chan_sel_0 = 0;
         byte ai_chan_sel_1 = 1;
         byte ai_chan_sel_other = 0;
         uint ai_sample_period = 1000000;
