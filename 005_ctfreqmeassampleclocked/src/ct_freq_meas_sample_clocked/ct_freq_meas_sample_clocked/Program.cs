@@ -47,10 +47,10 @@ namespace ct_count_edge_sample_clocked
                 iRetVal = USB3000DLL.USB3GetCt(nDeviceIndex, 1, 1000, Ct1, 1000);         // 回读Chan1的计数
                 iRetVal = USB3000DLL.USB3GetCt(nDeviceIndex, 2, 1000, Ct2, 1000);         // 回读Chan2的计数
                 uint T = 100000;//取样周期，单位ns，与SetCtSampleRate所设相同
-                double t = Ct0[0]*1000000.0/T;//取样周期内的计数除以取样周期，换算成精确的频率单位khz
+                double freq = Ct0[0]*1000000.0/T;//取样周期内的计数除以取样周期，换算成精确的频率单位khz
                 
                 Console.WriteLine("缓冲区剩余数据个数" + iRetVal);
-                Console.WriteLine("通道0频率： "+t +"khz");  //频率单位khz
+                Console.WriteLine("通道0频率： "+freq +"khz");  //频率单位khz
                 
             }
 
